@@ -1,0 +1,23 @@
+/*
+ * Hides this object tree at start when saved score equals saved high score.
+ */
+using UnityEngine;
+
+public class active : MonoBehaviour
+{
+	public AudioClip _sound;
+
+	public void Start()
+	{
+		if(PlayerPrefs.GetInt("highscore")==PlayerPrefs.GetInt("score"))
+		{
+			gameObject.SetActiveRecursively(false);
+			audio.PlayOneShot(_sound);
+		}
+	}
+
+	public void Update()
+	{
+
+	}
+}

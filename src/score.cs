@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class score : MonoBehaviour
+{
+    /// <summary>
+    /// Shows the saved "score", or 0 when nothing has been saved under that key.
+    /// </summary>
+    public void Start()
+    {
+        ((TextMesh) GetComponent(typeof(TextMesh))).text = (PlayerPrefs.GetInt("score", 0)).ToString();
+    }
+}
