@@ -8,15 +8,19 @@ public class GoogleAnalytics : MonoBehaviour
 {
 	public static GoogleAnalytics instance;
 
+	// The first one made is the plugin's own object; a later copy removes itself.
+	public GoogleAnalytics()
+	{
+		if (!instance)
+			instance = this;
+	}
+
 	public void Main()
 	{
-		if (instance)
-		{
+		if (instance == this)
+			DontDestroyOnLoad(gameObject);
+		else
 			Destroy(gameObject);
-			return;
-		}
-		instance = this;
-		DontDestroyOnLoad(gameObject);
 	}
 
 	public void LogScreen(string title)
