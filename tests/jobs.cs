@@ -114,7 +114,7 @@ public class jobs : session
 	{
 		level game = play();
 		throwAt(find("targetB"));
-		while (game._score == 0)
+		for (int i = 0; i < 60 && game._score == 0; i++)
 			run("wait 0.01");
 		run("wait 0.01");
 		Assert.Equal("40", text("score"));
