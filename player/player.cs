@@ -67,9 +67,10 @@ public static class player
 			MeshFilter mesh = t.GetComponent<MeshFilter>();
 			Texture texture = t.GetComponent<Renderer>()?.material.mainTexture;
 			string shows = text ? "\"" + text.text + "\"" : mesh ? mesh.mesh.name : texture ? texture.name : null;
+			if (shows == null)
+				continue;
 			Vector3 p = Camera.main.WorldToScreenPoint(t.position);
-			if (shows != null)
-				Console.WriteLine($"{t.gameObject.name} at {p.x:F0} {p.y:F0}: {shows}");
+			Console.WriteLine($"{t.gameObject.name} at {p.x:F0} {p.y:F0}: {shows}");
 		}
 	}
 

@@ -55,7 +55,7 @@ namespace UnityEngine
 			foreach (string message in new[] { "Main", "Start", "Update" })
 				foreach (GameObject go in live)
 					foreach (Behaviour b in go._components.OfType<Behaviour>().ToList())
-						if (b.enabled && go.activeInHierarchy && go._dieAt > Time.time && !go._destroyed)
+						if (b.enabled && go.activeInHierarchy && go._dieAt > Time.time)
 							b.call(message);
 			foreach (GameObject go in GameObject._scene.Where(g => g._dieAt <= Time.time).ToList())
 			{
@@ -151,12 +151,9 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
 		{
 			hit = default;
-			foreach (GameObject go in GameObject._scene.Where(g => g.activeInHierarchy))
+			foreach (SphereCollider c in Object.FindObjectsOfType<SphereCollider>())
 			{
-				SphereCollider c = go.GetComponent<SphereCollider>();
-				if (!c)
-					continue;
-				Vector3 o = ray.origin - go.transform.position;
+				Vector3 o = ray.origin - c.transform.position;
 				float b = Vector3.Dot(o, ray.direction);
 				float d = b * b - Vector3.Dot(o, o) + c.radius * c.radius;
 				float t = -b - (float)Math.Sqrt(d);

@@ -64,7 +64,7 @@ namespace UnityEngine
 			_scene.Add(this);
 		}
 
-		public bool active { get => _active; set => _active = value; }
+		public bool active { get => _active; set => SetActive(value); }
 		public bool activeInHierarchy => _active && (!transform.parent || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive(bool value) => _active = value;
