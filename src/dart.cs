@@ -219,13 +219,15 @@ public class dart : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Detaches the dart and enables fall, which moves it away and destroys it.
+	/// Detaches the dart, ends its ride on the wheel and enables fall, which moves it away and
+	/// destroys it.
 	/// </summary>
 	public void fallOff()
 	{
 		GetComponent<Animation>().Play("fall");
 
 		_thisTransform.parent = null;
+		_fallAfter = 0;
 		GetComponent<fall>().enabled = true;
 	}
 }

@@ -103,6 +103,7 @@ public class jobs : session
 		run("click 20 700", "wait 0.4");
 		Assert.Contains("sound: miss\n", output);
 		Assert.True(darts.Single(d => d != stuck).GetComponent<fall>().enabled);
+		Assert.Null(darts.Single(d => d != stuck).transform.parent);
 		Assert.False(stuck.GetComponent<fall>().enabled);
 		Assert.NotEqual(at, stuck.transform.position);
 		run("wait 4.5");
