@@ -24,7 +24,7 @@ public class face : MonoBehaviour
 	{
 		if (_hurtTime > -0.3f)
 			_hurtTime-=Time.deltaTime;
-		else if (_thisMeshFilter.mesh != _faces[0])
+		else if (_thisMeshFilter.sharedMesh != _faces[0])
 			_thisMeshFilter.mesh = _faces[0];
 
 

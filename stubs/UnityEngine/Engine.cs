@@ -293,6 +293,7 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh;
+		public Mesh sharedMesh => mesh;
 	}
 
 	public class TextMesh : Component
