@@ -216,11 +216,9 @@ public static class player
 		text(make("hscore", new Vector3(0, 1, 0)), "").gameObject.AddComponent<hscore>();
 		GameObject alone = make("alone", new Vector3(1, -1, 0));
 		show(alone, "alone");
-		alone.AddComponent<AudioSource>();
 		alone.AddComponent<active>()._sound = clip("cheer");
 		GameObject boss = make("boss", new Vector3(-1, -1, 0));
 		show(boss, "boss");
-		boss.AddComponent<AudioSource>();
 		boss.AddComponent<active1>()._sound = clip("sigh");
 		text(make("again", new Vector3(0, -3, 0)), "Tap to play again").gameObject.AddComponent<tapToPlay>();
 		music();

@@ -12,7 +12,7 @@ public class active1 : MonoBehaviour
 		if(PlayerPrefs.GetInt("highscore")!=PlayerPrefs.GetInt("score"))
 		{
 			gameObject.SetActiveRecursively(false);
-			audio.PlayOneShot(_sound);
+			AudioSource.PlayClipAtPoint(_sound,transform.position);
 		}
 	}
 

@@ -215,7 +215,14 @@ namespace UnityEngine
 			_end = Time.time + clip.length;
 		}
 
-		public void PlayOneShot(AudioClip clip) => Console.WriteLine("sound: " + clip.name);
+		// An inactive object's source stays silent.
+		public void PlayOneShot(AudioClip clip)
+		{
+			if (gameObject.activeInHierarchy)
+				Console.WriteLine("sound: " + clip.name);
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine("sound: " + clip.name);
 	}
 
 	// Clips only take time.
