@@ -25,7 +25,7 @@ public class rotate : MonoBehaviour
 
 	public void Start()
 	{
-		_thisTransform = base.transform;
+		_thisTransform = transform;
 	}
 
 	public void Update()
@@ -35,7 +35,7 @@ public class rotate : MonoBehaviour
 
 		// Reads the level from the wheel every frame, so the texture follows level changes without
 		// any notification.
-		levelnum = ((level) _wheel.GetComponent(typeof(level)))._level;
+		levelnum = _wheel.GetComponent<level>()._level;
 		// Level 1 and values outside 2 to 10 match no case, so the material keeps whatever texture
 		// it last had.
 		switch (levelnum)

@@ -8,6 +8,6 @@ public class score : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        ((TextMesh) GetComponent(typeof(TextMesh))).text = (PlayerPrefs.GetInt("score", 0)).ToString();
+        GetComponent<TextMesh>().text = PlayerPrefs.GetInt("score", 0).ToString();
     }
 }

@@ -22,7 +22,7 @@ public class target : MonoBehaviour
 
     public void Start()
     {
-        _thisTransform = base.transform;
+        _thisTransform = transform;
     }
 
     public void Update()
@@ -54,10 +54,10 @@ public class target : MonoBehaviour
             // target as remaining.
             _thisTransform.gameObject.SetActive(false);
 
-            ((level) _thisTransform.parent.parent.GetComponent(typeof(level))).checkTargets();
+            _thisTransform.parent.parent.GetComponent<level>().checkTargets();
         }
 
-        levelnum = ((level) _wheel.GetComponent(typeof(level)))._level;
+        levelnum = _wheel.GetComponent<level>()._level;
 
         // Levels 3 and 5 share target1, and every unlisted level, such as 1, 2, 6, 9 and 10, uses
         // target3.

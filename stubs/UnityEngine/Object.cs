@@ -122,7 +122,6 @@ namespace UnityEngine
 		public Camera camera => GetComponent<Camera>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		internal Component copy(GameObject to)
 		{
