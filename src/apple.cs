@@ -30,8 +30,6 @@ public class apple : MonoBehaviour
 			// Each frame closes 20% of the gap; from 1.0 toward 0.1 the scale goes 1.0, 0.82,
 			// 0.676.
 			scale.x = _thisTransform.localScale.x - ((_thisTransform.localScale.x - _scaleTarget)*0.2f);
-			_thisTransform.localScale = scale;
-			scale = _thisTransform.localScale;
 			scale.y = _thisTransform.localScale.y - ((_thisTransform.localScale.y - _scaleTarget)*0.2f);
 			_thisTransform.localScale = scale;
 		}

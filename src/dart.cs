@@ -43,8 +43,6 @@ public class dart : MonoBehaviour
 				// x closes 10 × deltaTime of its gap each frame and y 20 ×, so at 60 fps about 17%
 				// and 33%.
 				pos.x = _thisTransform.position.x - ((_thisTransform.position.x - _targetPos.x)*Time.deltaTime*10);
-				_thisTransform.position = pos;
-				pos = _thisTransform.position;
 				pos.y = _thisTransform.position.y - ((_thisTransform.position.y - _targetPos.y)*Time.deltaTime*20);
 				_thisTransform.position = pos;
 

@@ -33,8 +33,6 @@ public class move : MonoBehaviour
 				Vector3 pos = _thisTransform.position;
 				// A _moveSpeed of 5 at 60 fps closes about 8% of the gap per frame.
 				pos.x = _thisTransform.position.x - ((_thisTransform.position.x - _targetPos.x) * _moveSpeed * Time.deltaTime);
-				_thisTransform.position = pos;
-				pos = _thisTransform.position;
 				pos.y = _thisTransform.position.y - ((_thisTransform.position.y - _targetPos.y) * _moveSpeed * Time.deltaTime);
 				_thisTransform.position = pos;
 			}

@@ -27,8 +27,6 @@ public class zoomIn : MonoBehaviour
 			// never quite reaches the target; for example 10 units off becomes 8, then 6.4. Z is
 			// left unchanged.
 			position.x = _thisTransform.position.x - (_thisTransform.position.x - _zoomTarget.position.x)*0.2f;
-			_thisTransform.position = position;
-			position = _thisTransform.position;
 			position.y = _thisTransform.position.y - (_thisTransform.position.y - _zoomTarget.position.y)*0.2f;
 			_thisTransform.position = position;
 			// Eases 5% per frame toward _zoomSize (0.06 by default).
