@@ -8,19 +8,14 @@ public class zoomIn : MonoBehaviour
 
 		public Transform _zoomTarget;
 
-		public float _zoomSize;
+		public float _zoomSize = 0.06f;
 
-		public zoomIn()
+		public void Start()
 		{
-			this._zoomSize = 0.06f;
+			_thisTransform = transform;
 		}
 
-		public virtual void Start()
-		{
-			this._thisTransform = transform;
-		}
-
-		public virtual void Update()
+		public void Update()
 		{
 			Vector3 position = _thisTransform.position;
 			// Moves 20% of the remaining gap per frame, so the distance shrinks geometrically and
@@ -33,7 +28,7 @@ public class zoomIn : MonoBehaviour
 			camera.orthographicSize = camera.orthographicSize - (camera.orthographicSize - _zoomSize)*0.05f;
 		}
 
-		public virtual void Main()
+		public void Main()
 		{
 		}
 }
