@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 
-[System.Serializable]
 public class rotate : MonoBehaviour
 {
 	private Transform _thisTransform;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class score : MonoBehaviour
 {
     /// <summary>

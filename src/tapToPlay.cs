@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class tapToPlay : MonoBehaviour
 {
     public string _sceneName = "memes";

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class unique : MonoBehaviour
 {
     public string _uniqueTag = "Music";

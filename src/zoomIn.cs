@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 
-[Serializable]
 public class zoomIn : MonoBehaviour
 {
 		public Transform _thisTransform;
